@@ -1,7 +1,6 @@
 using Mivolin.ProductParsing.Elements.Attributes;
 using Mivolin.ProductParsing.Elements.Enums;
 using Mivolin.ProductParsing.Interfaces;
-using Mivolin.ProductParsing.Internal;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

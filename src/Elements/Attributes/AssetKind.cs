@@ -37,4 +37,12 @@ public enum AssetKind
     /// Element is Speach bubble
     /// </summary>
     TextBubble,
+    /// <summary>
+    /// Element is image mask
+    /// </summary>
+    ImageMask,
+    /// <summary>
+    /// Element is mask of image with overlay
+    /// </summary>
+    ImageOverlayMask,
 }

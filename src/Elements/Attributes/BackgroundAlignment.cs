@@ -25,4 +25,12 @@ public enum BackgroundAlignment
     /// Background is aligned to bottom
     /// </summary>
     Bottom,
+    /// <summary>
+    /// Background is aligned to left page
+    /// </summary>
+    Leftpage,
+    /// <summary>
+    /// Background is aligned to right page
+    /// </summary>
+    Rightpage,
 }
