@@ -70,9 +70,9 @@ public class CalendarCustomizationParser : ICalendarCustomizationParser
 
 			if (calendarType == /*CalendarTypes.VERTICAL_FOLD_IN_CENTER*/1 && i == 0)
 			{
-				// Only the first background survives on this spread; ToList is not needed since
-				// Remove on the lazily enumerated XPath results is handled here by Skip.
-				foreach (var backgroundElement in spreadElement.XPathSelectElements("elements/background").Skip(1))
+				// Only the first background survives on this spread; ToList takes them all before
+				// any is removed.
+				foreach (var backgroundElement in spreadElement.XPathSelectElements("elements/background").Skip(1).ToList())
 					backgroundElement.Remove();
 			}
 		}

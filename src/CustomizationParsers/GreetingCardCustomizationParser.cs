@@ -49,11 +49,11 @@ namespace Mivolin.ProductParsing.CustomizationParsers
                 spreadElement.Add(sizeElement);
 
                 // Every location under the spread moves by the trim shift. Positions are read as
-                // integers, so a fractional left or top does not stay fractional.
+                // numbers, so a fractional left or top stays fractional.
                 foreach (var locationElement in spreadElement.Descendants("location"))
                 {
-                    var left = xml.GetInteger(locationElement.Attribute("left")) + horizontalShift;
-                    var top = xml.GetInteger(locationElement.Attribute("top")) + verticalShift;
+                    var left = xml.GetDouble(locationElement.Attribute("left")) + horizontalShift;
+                    var top = xml.GetDouble(locationElement.Attribute("top")) + verticalShift;
 
                     locationElement.SetAttributeValue("left", left);
                     locationElement.SetAttributeValue("top", top);

@@ -92,15 +92,14 @@ public class PhotoBookCustomizationParser : IPhotoBookCustomizationParser
             return;
         }
 
-        // "//" makes this search the whole document, so titles and texts on every spread get the
-        // cover colour, not just the cover.
-        var titles = cover.XPathSelectElements("//elements/title");
+        // Only the cover's own titles and texts get the cover colour.
+        var titles = cover.XPathSelectElements("elements/title");
         foreach (var xElement in titles)
         {
             xElement.Add(new XElement("coverColor", coverColor));
         }
 
-        var captions = cover.XPathSelectElements("//elements/text");
+        var captions = cover.XPathSelectElements("elements/text");
         foreach (var xElement in captions)
         {
             xElement.Add(new XElement("coverColor", coverColor));
@@ -128,12 +127,11 @@ public class PhotoBookCustomizationParser : IPhotoBookCustomizationParser
             throw new InvalidDataException("Can't find selected product set in customization.xml");
         }
 
-        // The "//" path searches the whole document rather than only the selected set, so another
-        // set's sizes may match first.
-        var coverSizeInfo = selectedSet.XPathSelectElement("//productSize/spread[@index='0']")
+        // The ".//" path searches only below the selected set, so no other set's sizes match.
+        var coverSizeInfo = selectedSet.XPathSelectElement(".//productSize/spread[@index='0']")
                             ?? throw new InvalidDataException("Can't find cover size info in customization.xml");
 
-        var spreadSizeInfo = selectedSet.XPathSelectElement("//productSize/spread[not(@index='0')]")
+        var spreadSizeInfo = selectedSet.XPathSelectElement(".//productSize/spread[not(@index='0')]")
                              ?? throw new InvalidDataException("Can't find spread size info in customization.xml");
 
         var cover = this.productSizeParser.GetSpreadSizeInfo(coverSizeInfo);
@@ -251,10 +249,9 @@ public class PhotoBookCustomizationParser : IPhotoBookCustomizationParser
             // With no extraPages, these products still get colour 0 end pages at front and back.
             var src = new XElement("source", new XElement("color", "0"));
             var ePage = new XElement("spread", new XElement("elements", new XElement("background", src), new XElement("background", src)));
-            // The same XElement is inserted twice, so both end pages share one node; changing one
-            // changes the other.
+            // The back end page is a copy, so each end page is its own node.
             spreads.Insert(1, ePage);
-            spreads.Add(ePage);
+            spreads.Add(new XElement(ePage));
         }
     }
 }

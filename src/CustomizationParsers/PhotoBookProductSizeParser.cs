@@ -42,11 +42,10 @@ public class PhotoBookProductSizeParser : IPhotoBookProductSizeParser
 
         var spreadSizeInfo = new SpreadSizeInfo();
         this.ParseSize(sizeInfo.Element("spreadSize"), spreadSizeInfo.SpreadSize);
-        // "//pageSize[n]" searches the whole document, so the first and second pageSize found
-        // there become the left and right pages.
-        this.ParseSize(sizeInfo.XPathSelectElement("//pageSize[1]"), spreadSizeInfo.LeftPage);
+        // The first and second pageSize of this size element are the left and right pages.
+        this.ParseSize(sizeInfo.XPathSelectElement("pageSize[1]"), spreadSizeInfo.LeftPage);
         this.ParseSize(sizeInfo.Element("spineSize"), spreadSizeInfo.Spine);
-        this.ParseSize(sizeInfo.XPathSelectElement("//pageSize[2]"), spreadSizeInfo.RightPage);
+        this.ParseSize(sizeInfo.XPathSelectElement("pageSize[2]"), spreadSizeInfo.RightPage);
         this.ParseSize(sizeInfo.Element("safeareaSize"), spreadSizeInfo.SafeArea);
         // Bleed attributes that are missing or not numbers become 0 instead of throwing.
         spreadSizeInfo.SpreadSize.BleedX = this.xml.GetDouble(sizeInfo.Attribute("bleedX"));

@@ -52,9 +52,8 @@ namespace Mivolin.ProductParsing.ElementFactories
             {
                 Index = index
             };
-            // The query starts at the document root, so it counts backgrounds in the whole
-            // document, not just this spread.
-            if (spread.XPathSelectElements("//background").Count() > 1)
+            // Counts the backgrounds of this spread only.
+            if (spread.XPathSelectElements("elements/background").Count() > 1)
             {
                 // With several backgrounds, index 0 fills the upper half aligned to its bottom
                 // edge and any other index fills the lower half, e.g. height 3000 gives halves of
