@@ -20,9 +20,6 @@ internal static class Caller
 
     public static T Get<T>() where T : notnull => Provider.GetRequiredService<T>();
 
-    public static Task<SpreadElement> BuildAsync(XElement spread, ProductType productType) =>
-        Get<ISpreadParser>().GetSpreadAsync(spread, Get<IElementFactoryBuilder>().CreateElementFactory(productType));
-
     public static async Task<List<BaseElement>> ElementsAsync(XElement spread, ProductType productType) =>
-        (await BuildAsync(spread, productType)).Elements.ToList();
+        (await Get<ISpreadParser>().GetSpreadAsync(spread, Get<IElementFactoryBuilder>().CreateElementFactory(productType))).Elements.ToList();
 }
