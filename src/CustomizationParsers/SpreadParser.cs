@@ -69,12 +69,12 @@ public class SpreadParser : ISpreadParser
             result.OfType<BackgroundElement>().Count() > 1 &&
             result.Count > 2)
         {
-            // Any value other than "0" picks the background with index 1.
+            // "0" picks the first background; any other value picks the second.
             var backgroundIndex = string.Equals(frostedSpread, "0")
                 ? 0
                 : 1;
 
-            var background = result.OfType<BackgroundElement>().FirstOrDefault(x => x.Index == backgroundIndex);
+            var background = result.OfType<BackgroundElement>().ElementAtOrDefault(backgroundIndex);
             if (background != null)
             {
                 // Moving the chosen background to the end makes it the last element in the list.
