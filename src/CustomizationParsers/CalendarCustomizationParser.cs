@@ -38,14 +38,14 @@ public class CalendarCustomizationParser : ICalendarCustomizationParser
 			var width = pageSizeElement.Attribute("width")?.Value;
 			if (width == null)
 				throw new InvalidOperationException("Can't parse width of calendar");
-			// Uses the current culture, so a decimal separator that differs from the XML's will
-			// fail or misparse.
-			var w = double.Parse(width);
+			// The XML writes numbers with a decimal point, so they are read with the invariant
+			// culture.
+			var w = double.Parse(width, System.Globalization.CultureInfo.InvariantCulture);
 
 			var height = pageSizeElement.Attribute("height")?.Value;
 			if (height == null)
 				throw new InvalidOperationException("Can't parse height of calendar");
-			var h = double.Parse(height);
+			var h = double.Parse(height, System.Globalization.CultureInfo.InvariantCulture);
 			// For type 1 the first spread is half the page height plus 1/8; a height of 11 gives
 			// 5.625.
 			if (calendarType == /*CalendarTypes.VERTICAL_FOLD_IN_CENTER*/1 && i == 0)

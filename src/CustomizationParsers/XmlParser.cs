@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Xml.Linq;
 using Mivolin.ProductParsing.Interfaces;
 
@@ -59,9 +60,9 @@ public class XmlParser : IXmlParser
 
     /// <summary>
     /// Missing or unparsable values become 0, so a genuine 0 can't be told apart from a missing
-    /// value. Parsing uses the current culture.
+    /// value. Parsing uses the invariant culture, as the XML writes numbers with a decimal point.
     /// </summary>
-    private double GetDouble(string value) => !double.TryParse(value, out var result) ? 0 : result;
+    private double GetDouble(string value) => !double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var result) ? 0 : result;
     private int GetInteger(string value) => !int.TryParse(value, out var result) ? 0 : result;
     /// <summary>
     /// Accepts "true"/"false" (any case) and "1"; anything else, including null, is false.

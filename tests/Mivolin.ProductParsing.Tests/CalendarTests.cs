@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Xml.Linq;
 using System.Xml.XPath;
 using Mivolin.Domain.Enums;
@@ -90,6 +91,31 @@ public class CalendarTests
 
         Assert.Equal(("#ff0000", 20, true, 8d), (styled.Background, styled.FontSize, styled.Bold, styled.Margin.Left));
         Assert.Equal((string.Empty, 12), (setting.Background, setting.FontSize));
+    }
+
+    [Fact]
+    public async Task OnADecimalCommaMachine_NumbersAreStillReadWithTheirDecimalPoint()
+    {
+        var machineCulture = CultureInfo.CurrentCulture;
+        var decimalComma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+        decimalComma.NumberFormat.NumberDecimalSeparator = ",";
+        decimalComma.NumberFormat.NumberGroupSeparator = ".";
+        CultureInfo.CurrentCulture = decimalComma;
+        try
+        {
+            var data = Calendar();
+            data.XPathSelectElement("settings/setting")!.SetAttributeValue("margin", "0.5");
+            var spreads = Spreads(data);
+
+            Assert.Equal("8.5", spreads[1].Element("size")!.Attribute("width")!.Value);
+            var elements = await Caller.ElementsAsync(spreads[1], ProductType.Calendar);
+            Assert.Equal(2550d, ((BackgroundElement)elements[0]).Location.Width);
+            Assert.Equal(0.5, ((CalendarElement)elements[1]).Settings[0].Margin.Top);
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = machineCulture;
+        }
     }
 
     [Theory]

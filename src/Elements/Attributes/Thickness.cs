@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 
 namespace Mivolin.ProductParsing.Elements.Attributes;
@@ -19,9 +20,9 @@ public struct Thickness
         // Empty or blank input leaves all sides zero.
         if (string.IsNullOrWhiteSpace(value))
             return;
-        // Split on single spaces with culture-dependent parsing; a double space or non-numeric
+        // Split on single spaces, parsed with the invariant culture; a double space or non-numeric
         // part throws. Five or more values leave all sides zero.
-        var temp = value.Split(" ").Select(double.Parse).ToList();
+        var temp = value.Split(" ").Select(v => double.Parse(v, CultureInfo.InvariantCulture)).ToList();
         switch (temp.Count)
         {
             case 1:
