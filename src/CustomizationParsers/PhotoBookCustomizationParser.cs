@@ -60,7 +60,7 @@ public class PhotoBookCustomizationParser : IPhotoBookCustomizationParser
 
         if (productType == ProductType.SmartCasePhotobook && hasFrostedColor.HasValue)
         {
-            var extraPages = customizationData.XPathSelectElement("/configuration/extraPages");
+            var extraPages = customizationData.Element("extraPages");
             // Only the front frosted colour is checked; the frosted index rules assume the back
             // one is present too.
             hasFrostedColor = extraPages?.Element("first")?.Element("frostedColor") != null;
@@ -178,7 +178,7 @@ public class PhotoBookCustomizationParser : IPhotoBookCustomizationParser
     /// <param name="productType">Product type for special handling for some products.</param>
     private void AddEndPages(XElement customizationData, List<XElement> spreads, ProductType productType)
     {
-        var extraPages = customizationData.XPathSelectElement("/configuration/extraPages");
+        var extraPages = customizationData.Element("extraPages");
         if (extraPages != null)
         {
             var first = extraPages.Element("first");

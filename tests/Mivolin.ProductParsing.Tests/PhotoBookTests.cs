@@ -125,6 +125,8 @@ public class PhotoBookTests
         Assert.Equal(new[] { "16711680", "16711680" }, BackgroundColors(spreads[6]));
         Assert.Null(spreads[6].Element("elements")!.Element("logo"));
         Assert.Equal(new[] { null, null, null, "0", "1", null, null }, spreads.Select(s => s.Attribute("frostedSpread")?.Value));
+        // A customization loaded as a lone element, with no document above it, keeps its extra pages.
+        Assert.Equal(7, Spreads(new XElement(Book("SmartCasePhotobook", FrostedExtraPages))).Count);
     }
 
     [Fact]
