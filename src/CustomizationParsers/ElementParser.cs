@@ -105,13 +105,13 @@ namespace Mivolin.ProductParsing.CustomizationParsers
 
         public void SetImageSourceLocation(XElement data, IElementWithImageSourceLocation element)
         {
-            var location = data.Element("cropInfo");
-            if (location != null)
+            var cropInfo = data.Element("cropInfo");
+            if (cropInfo != null)
             {
-                element.ImageSourceLocation.X = xml.GetDouble(location.Attribute("left"));
-                element.ImageSourceLocation.Y = xml.GetDouble(location.Attribute("top"));
-                element.ImageSourceLocation.Width = xml.GetDouble(location.Attribute("width"));
-                element.ImageSourceLocation.Height = xml.GetDouble(location.Attribute("height"));
+                element.ImageSourceLocation.X = xml.GetDouble(cropInfo.Attribute("left"));
+                element.ImageSourceLocation.Y = xml.GetDouble(cropInfo.Attribute("top"));
+                element.ImageSourceLocation.Width = xml.GetDouble(cropInfo.Attribute("width"));
+                element.ImageSourceLocation.Height = xml.GetDouble(cropInfo.Attribute("height"));
             }
 
             var innerRotate = data.Element("innerRotate");
@@ -279,8 +279,8 @@ namespace Mivolin.ProductParsing.CustomizationParsers
 
         public void SetMetalInsetImage(XElement data, IMetalInsetElement element)
         {
-            var dieCut = data.Element("metalInset");
-            if (dieCut != null) element.MetalInset = dieCut.Value == "true";
+            var metalInset = data.Element("metalInset");
+            if (metalInset != null) element.MetalInset = metalInset.Value == "true";
         }
 
         public void SetImageColorFilter(XElement data, IElementWithColorFilter element)

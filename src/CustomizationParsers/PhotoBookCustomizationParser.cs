@@ -141,16 +141,16 @@ public class PhotoBookCustomizationParser : IPhotoBookCustomizationParser
         {
             // Copies the size element by reparsing it, so each spread owns its own sizeInfo node
             // and renaming it leaves the source untouched.
-            var s = XElement.Parse((i == 0 ? coverSizeInfo : spreadSizeInfo).ToString());
+            var sizeInfoElement = XElement.Parse((i == 0 ? coverSizeInfo : spreadSizeInfo).ToString());
             var sizeInfo = i == 0 ? cover : spread;
-            s.Name = "sizeInfo";
-            s.RemoveAttributes();
-            s.SetAttributeValue("bleedX", sizeInfo.SpreadSize.BleedX);
-            s.SetAttributeValue("bleedY", sizeInfo.SpreadSize.BleedY);
+            sizeInfoElement.Name = "sizeInfo";
+            sizeInfoElement.RemoveAttributes();
+            sizeInfoElement.SetAttributeValue("bleedX", sizeInfo.SpreadSize.BleedX);
+            sizeInfoElement.SetAttributeValue("bleedY", sizeInfo.SpreadSize.BleedY);
 
-            var xElement = spreads[i];
-            xElement.SetAttributeValue("index", i);
-            xElement.Add(s);
+            var spreadElement = spreads[i];
+            spreadElement.SetAttributeValue("index", i);
+            spreadElement.Add(sizeInfoElement);
 
             if (productType == ProductType.SmartCasePhotobook && hasFrostedColor.HasValue)
             {
@@ -164,7 +164,7 @@ public class PhotoBookCustomizationParser : IPhotoBookCustomizationParser
                 {
                     // "0" marks the front frosted spread and "1" the back one; SpreadParser reads
                     // this to move one background to the end of the element list.
-                    xElement.SetAttributeValue("frostedSpread", isFirst ? "0" : "1");
+                    spreadElement.SetAttributeValue("frostedSpread", isFirst ? "0" : "1");
                 }
             }
         }
@@ -229,15 +229,15 @@ public class PhotoBookCustomizationParser : IPhotoBookCustomizationParser
                     }
                 }
 
-                var src = last.Element("logo");
+                var logo = last.Element("logo");
                 var firstSource = new XElement("source", new XElement("color", backColor));
-                var second = new XElement("source", new XElement("color", backColor));
-                var elements = new List<XElement> { new("background", firstSource), new("background", second) };
+                var secondSource = new XElement("source", new XElement("color", backColor));
+                var elements = new List<XElement> { new("background", firstSource), new("background", secondSource) };
                 // A logo is kept only on the last end page of products other than RigidCover and
                 // SmartCasePhotobook.
-                if (src != null && productType != ProductType.RigidCover && productType != ProductType.SmartCasePhotobook)
+                if (logo != null && productType != ProductType.RigidCover && productType != ProductType.SmartCasePhotobook)
                 {
-                    elements.Add(src);
+                    elements.Add(logo);
                 }
 
                 var lastPage = new XElement("spread", new XElement("elements", elements));

@@ -38,12 +38,12 @@ public class SpreadParser : ISpreadParser
         // created, so skipped or null elements leave no gaps.
         var result = new List<BaseElement>();
 
-        var beElements = data.Element("elements");
-        if (beElements is not null)
+        var elements = data.Element("elements");
+        if (elements is not null)
         {
             var elementIndex = 0;
 
-            foreach (var element in beElements.Elements())
+            foreach (var element in elements.Elements())
             {
                 // Both spellings of the attribute mark an element to leave out.
                 if (element.Attribute("deprecated") is not null
@@ -52,12 +52,12 @@ public class SpreadParser : ISpreadParser
                     continue;
                 }
 
-                var beElement = elementFactory.CreateElement(data, element, elementIndex);
-                if (beElement is not null)
+                var baseElement = elementFactory.CreateElement(data, element, elementIndex);
+                if (baseElement is not null)
                 {
-                    beElement.Index = elementIndex++;
-                    await beElement.VisitAsync(this.buildElementVisitor, token);
-                    result.Add(beElement);
+                    baseElement.Index = elementIndex++;
+                    await baseElement.VisitAsync(this.buildElementVisitor, token);
+                    result.Add(baseElement);
                 }
             }
         }

@@ -39,10 +39,10 @@ namespace Mivolin.ProductParsing.ElementFactories
         private BackgroundElement CreateBackground(XElement spread, XElement element, int index)
         { 
             // Size is scaled by 300 and rounded, e.g. 10 by 8 gives 3000 by 2400.
-            var pro = 300;
+            var dpi = 300;
             var size = spread.Element("size");
-            var width = (int)Math.Round(xmlParser.GetDouble(size.Attribute("width")) * pro);
-            var height = (int)Math.Round(xmlParser.GetDouble(size.Attribute("height")) * pro);
+            var width = (int)Math.Round(xmlParser.GetDouble(size.Attribute("width")) * dpi);
+            var height = (int)Math.Round(xmlParser.GetDouble(size.Attribute("height")) * dpi);
             // The margin insets the background on every side, e.g. margin 50 on width 3000 gives X
             // 50 and width 2900. A margin over half the size gives a negative extent.
             var offset = xmlParser.GetInteger(spread.Element("margin"));

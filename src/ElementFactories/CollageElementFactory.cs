@@ -52,8 +52,8 @@ public class CollageElementFactory : IElementFactory
 		const int dpi = 300;
 		// At 300 dpi a width of 8.5 gives 2550 pixels; Math.Round rounds halves to even before the
 		// cast.
-		var x = (int)Math.Round(spreadSizeWidth * dpi);
-		var y = (int)Math.Round(spreadSizeHeight * dpi);
+		var width = (int)Math.Round(spreadSizeWidth * dpi);
+		var height = (int)Math.Round(spreadSizeHeight * dpi);
 		return new BackgroundElement(element)
 		{
 			Index = index,
@@ -62,8 +62,8 @@ public class CollageElementFactory : IElementFactory
 			{
 				X = 0,
 				Y = 0,
-				Width = x,
-				Height = y
+				Width = width,
+				Height = height
 			},
 		};
 	}

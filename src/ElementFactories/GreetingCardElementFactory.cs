@@ -41,8 +41,8 @@ public class GreetingCardElementFactory : IElementFactory
 
 		//в печати точки разрешения считаются по 300 dpi
 		const int dpi = 300;
-		var x = (int)Math.Round(spreadSizeWidth * dpi);
-		var y = (int)Math.Round(spreadSizeHeight * dpi);
+		var width = (int)Math.Round(spreadSizeWidth * dpi);
+		var height = (int)Math.Round(spreadSizeHeight * dpi);
 		return new BackgroundElement(element)
 		{
 			Index = index,
@@ -51,8 +51,8 @@ public class GreetingCardElementFactory : IElementFactory
 			{
 				X = 0,
 				Y = 0,
-				Width = x,
-				Height = y
+				Width = width,
+				Height = height
 			},
 		};
 	}

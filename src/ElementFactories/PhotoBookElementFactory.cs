@@ -53,15 +53,15 @@ public class PhotoBookElementFactory : IElementFactory
 
 		var alignment = index == 0 ? BackgroundAlignment.Leftpage : BackgroundAlignment.Rightpage;
 
-		var element1 = new BackgroundElement(element);
-		element1.Index = index;
-		element1.Alignment = alignment;
-		element1.Location.X = index == 0 ? 0 : leftPageWidthPx;
-		element1.Location.Y = 0;
+		var background = new BackgroundElement(element);
+		background.Index = index;
+		background.Alignment = alignment;
+		background.Location.X = index == 0 ? 0 : leftPageWidthPx;
+		background.Location.Y = 0;
 		// With a 2400-pixel left page and a 4800-pixel spread, the right background gets X 2400
 		// and width 2400.
-		element1.Location.Width = index == 0 ? leftPageWidthPx : (spreadWidthPx - leftPageWidthPx);
-		element1.Location.Height = spreadHeightPx;
-		return element1;
+		background.Location.Width = index == 0 ? leftPageWidthPx : (spreadWidthPx - leftPageWidthPx);
+		background.Location.Height = spreadHeightPx;
+		return background;
 	}
 }

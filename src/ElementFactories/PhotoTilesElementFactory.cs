@@ -36,8 +36,8 @@ public class PhotoTilesElementFactory : IElementFactory
 		const int dpi = 300;
 		// Throws if the spread has no size node.
 		var spreadSizeElement = spread.Element("size");
-		var x = (int)Math.Round(xmlParser.GetDouble(spreadSizeElement.Attribute("width")) * dpi);
-		var y = (int)Math.Round(xmlParser.GetDouble(spreadSizeElement.Attribute("height")) * dpi);
+		var width = (int)Math.Round(xmlParser.GetDouble(spreadSizeElement.Attribute("width")) * dpi);
+		var height = (int)Math.Round(xmlParser.GetDouble(spreadSizeElement.Attribute("height")) * dpi);
 		return new BackgroundElement(element)
 		{
 			Index = index,
@@ -46,8 +46,8 @@ public class PhotoTilesElementFactory : IElementFactory
 			{
 				X = 0,
 				Y = 0,
-				Width = x,
-				Height = y
+				Width = width,
+				Height = height
 			},
 		};
 	}

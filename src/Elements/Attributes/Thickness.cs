@@ -22,30 +22,30 @@ public struct Thickness
             return;
         // Split on single spaces, parsed with the invariant culture; a double space or non-numeric
         // part throws. Five or more values leave all sides zero.
-        var temp = value.Split(" ").Select(v => double.Parse(v, CultureInfo.InvariantCulture)).ToList();
-        switch (temp.Count)
+        var parts = value.Split(" ").Select(v => double.Parse(v, CultureInfo.InvariantCulture)).ToList();
+        switch (parts.Count)
         {
             case 1:
-                Left = Top = Right = Bottom = temp[0];
+                Left = Top = Right = Bottom = parts[0];
                 break;
             case 2:
                 // Two values: vertical then horizontal, e.g. "4 8" gives top and bottom 4, left
                 // and right 8.
-                Top = Bottom = temp[0];
-                Left = Right = temp[1];
+                Top = Bottom = parts[0];
+                Left = Right = parts[1];
                 break;
             case 3:
                 // Three values: top, horizontal, bottom.
-                Top = temp[0];
-                Left = Right = temp[1];
-                Bottom = temp[2];
+                Top = parts[0];
+                Left = Right = parts[1];
+                Bottom = parts[2];
                 break;
             case 4:
                 // Four values go clockwise from the top: top, right, bottom, left.
-                Top = temp[0];
-                Right = temp[1];
-                Bottom = temp[2];
-                Left = temp[3];
+                Top = parts[0];
+                Right = parts[1];
+                Bottom = parts[2];
+                Left = parts[3];
                 break;
         }
     }
