@@ -268,8 +268,7 @@ namespace Mivolin.ProductParsing.CustomizationParsers
         /// </summary>
         public string GetHtmlColor(string value)
         {
-            var intColor = 0;
-            if (int.TryParse(value, out intColor))
+            if (int.TryParse(value, out var intColor))
             {
                 return "#" + (intColor & 0xffffff).ToString("x6");
             }

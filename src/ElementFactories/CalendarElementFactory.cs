@@ -42,7 +42,7 @@ namespace Mivolin.ProductParsing.ElementFactories
         }
 
         private BackgroundElement CreateBackground(XElement spread, XElement element, int index)
-        { // pro 300
+        {
             // The spread size is multiplied by 300 and rounded to whole pixels, e.g. width 8.5
             // gives 2550. A missing size element throws.
             var size = spread.Element("size");

@@ -34,7 +34,7 @@ public sealed class CoverTextElement : BaseElement, IElementWithLocation, IEleme
         var opacity = Element.Element("opacity");
         if (opacity is not null)
         {
-            opacity.Value = Opacity.ToString().ToLowerInvariant();
+            opacity.Value = Opacity.ToString();
         }
     }
     public override async Task VisitAsync(IVisitor visitor, CancellationToken token)

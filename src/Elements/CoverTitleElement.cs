@@ -33,7 +33,7 @@ public sealed class CoverTitleElement : BaseElement, IElementWithLocation, IElem
             var opacity = source.Xml.Element("opacity");
             if (opacity is not null)
             {
-                opacity.Value = Opacity.ToString().ToLowerInvariant();
+                opacity.Value = Opacity.ToString();
             }
         }
     }

@@ -65,7 +65,7 @@ public sealed class TextElement : BaseElement, IElementWithLocation, IElementWit
         XElement? opacity = Element.Element("opacity");
         if (opacity != null)
         {
-            opacity.Value = Opacity.ToString().ToLowerInvariant();
+            opacity.Value = Opacity.ToString();
         }
     }
 

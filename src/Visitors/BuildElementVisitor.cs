@@ -27,7 +27,7 @@ public class BuildElementVisitor : IBuildElementVisitor
             element.Unprintable = unprintable.Value == "true";
         }
         var opacity = element.Data.Element("opacity");
-        if (opacity is not null and { Value: var opacityValue } && int.TryParse(opacityValue, out var opacityInt))
+        if (opacity is { Value: var opacityValue } && int.TryParse(opacityValue, out var opacityInt))
         {
             element.Opacity = opacityInt;
         }
